@@ -95,13 +95,13 @@ public class PlayerMovement : MonoBehaviour
 
     public void resetGame()
     {
-        // itemselected is not cleared here, so after this the Cook and the Gardener still ignore
-        // clicks.
         bottle = false;
         flower = false;
         guitare = false;
         room = false;
         canMove = false;
+        itemselected = false;
+        TextHandler.firstLoad = true;
     }
     private void Flip()
     {

@@ -21,6 +21,7 @@ public class TextHandler : MonoBehaviour
         if(SceneManager.GetActiveScene().name == "Garden" || !firstLoad) {
             speech.SetActive(false);
         }
+        firstLoad = false;
     }
 
     // Update is called once per frame
