@@ -39,7 +39,7 @@ public static class Host
         switch (words[0])
         {
             case "wait" when Number(arg, out var seconds):
-                for (float t = 0; t < seconds; t += FrameTime) Engine.Frame(FrameTime);
+                for (int i = 0; i < Math.Round(seconds / FrameTime); i++) Engine.Frame(FrameTime);
                 return;
             case "show":
                 Show();
