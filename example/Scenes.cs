@@ -122,25 +122,35 @@ public static class Scenes
         Wire("Negative", handler.speech, handler.negativeResult);
     }
 
+    static T Npc<T>(string name, GameObject player) where T : Component, new()
+    {
+        var npc = Add<T>(name, null, 2);
+        npc.gameObject.AddComponent<NPCMovement>().gm = player;
+        return npc;
+    }
+
+    static PlayerInteraction Pickup(string name)
+    {
+        var pickup = Add<PlayerInteraction>(name, null, -2);
+        pickup.item = pickup.gameObject.AddComponent<Button>();
+        return pickup;
+    }
+
     static void Garden(GameObject player, Text txt)
     {
-        var gardener = Add<Gardener>("Gardener", null, 2);
+        var gardener = Npc<Gardener>("Gardener", player);
         gardener.txt = txt;
         gardener.player = player;
-        gardener.gameObject.AddComponent<NPCMovement>().gm = player;
-        var flower = Add<PlayerInteraction>("Flower", null, -2);
-        flower.item = flower.gameObject.AddComponent<Button>();
+        var flower = Pickup("Flower");
         flower.item.onClick.AddListener(flower.flowerInteraction);
     }
 
     static void Kitchen(GameObject player, Text txt)
     {
-        var cook = Add<Cook>("Cook", null, 2);
+        var cook = Npc<Cook>("Cook", player);
         cook.txt = txt;
         cook.player = player;
-        cook.gameObject.AddComponent<NPCMovement>().gm = player;
-        var guitar = Add<PlayerInteraction>("Guitar", null, -2);
-        guitar.item = guitar.gameObject.AddComponent<Button>();
+        var guitar = Pickup("Guitar");
         guitar.item.onClick.AddListener(guitar.guitarInteraction);
     }
 

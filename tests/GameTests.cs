@@ -53,6 +53,7 @@ public class GameTests
         Fresh();
         Play("press Credits", "wait 1.1", "press Back", "wait 1.1");
         var music = Get<AudioSource>("Music");
+        Assert.Equal(1, MusicManagers);
         Assert.True(music.isPlaying);
         Play("press Start", "wait 1.1");
         Assert.Equal("Introduction", Scene);
