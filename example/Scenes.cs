@@ -30,11 +30,9 @@ public static class Scenes
         return Obj(name, parent, x).AddComponent<T>();
     }
 
-    static Button Wire(string name, GameObject parent, Action onClick)
+    static void Wire(string name, GameObject parent, Action onClick)
     {
-        var button = Add<Button>(name, parent);
-        button.onClick.AddListener(onClick);
-        return button;
+        Add<Button>(name, parent).onClick.AddListener(onClick);
     }
 
     static GameObject Loader(bool active)

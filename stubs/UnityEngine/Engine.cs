@@ -62,7 +62,7 @@ namespace UnityEngine
         {
             Time.deltaTime = seconds;
             var due = routines.ToList();
-            var live = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
+            var live = Active<MonoBehaviour>().ToList();
             var fresh = live.Where(b => !b.started).ToList();
             fresh.ForEach(b => b.started = true);
             fresh.ForEach(b => Call(b, "Awake"));
@@ -77,6 +77,8 @@ namespace UnityEngine
             Input.EndFrame();
             SceneManager.LoadPending();
         }
+
+        internal static IEnumerable<T> Active<T>() => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>();
 
         public static void Try(Action action)
         {
@@ -113,7 +115,7 @@ namespace UnityEngine
         // OnTriggerEnter2D goes to both objects in the frame in which their boxes begin to overlap.
         static void Triggers()
         {
-            var colliders = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<Collider2D>().ToList();
+            var colliders = Active<Collider2D>().ToList();
             var now = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)

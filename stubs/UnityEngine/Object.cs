@@ -22,7 +22,7 @@ namespace UnityEngine
             ((target as GameObject) ?? ((Component)target).gameObject).kept = true;
 
         public static T FindObjectOfType<T>() where T : Object =>
-            Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().FirstOrDefault(c => !c.destroyed);
+            Engine.Active<T>().FirstOrDefault(c => !c.destroyed);
 
         // As in the engine, a destroyed object equals null.
         public static bool operator ==(Object a, Object b) => ReferenceEquals(a, b) || Dead(a) && Dead(b);
