@@ -131,6 +131,7 @@ public static class Scenes
     {
         var pickup = Add<PlayerInteraction>(name, null, -2);
         pickup.item = pickup.gameObject.AddComponent<Button>();
+        pickup.gameObject.AddComponent<Image>().sprite = new Sprite { name = name };
         return pickup;
     }
 

@@ -10,12 +10,11 @@ public class PlayerInteraction : MonoBehaviour
     private bool isInteractionAllowed = true;
 
     public void flowerInteraction() {
-        // Sprite is not a component, so the icon found here may be null.
-        ItemDatabase.AddItem(new Item(1, "Schöne Pflanze", "Eine Pflanze vom Gärtner", item.GetComponent<Sprite>()));
+        ItemDatabase.AddItem(new Item(1, "Schöne Pflanze", "Eine Pflanze vom Gärtner", item.GetComponent<Image>().sprite));
     }
     public void guitarInteraction()
     {
-        ItemDatabase.AddItem(new Item(2, "Eine alte Gitarre", "Dies ist meine alte Gitarre", item.GetComponent<Sprite>()));
+        ItemDatabase.AddItem(new Item(2, "Eine alte Gitarre", "Dies ist meine alte Gitarre", item.GetComponent<Image>().sprite));
         // After the guitar is taken its button is hidden.
         item.gameObject.SetActive(false);
         Debug.Log("Item colected");

@@ -259,6 +259,7 @@ public class GameTests
         Fresh("Kitchen");
         Play("press Guitar");
         Assert.Equal(new[] { 1, 2 }, items.Select(i => i.id));
+        Assert.Equal("Guitar", items[1].icon.name);
         Assert.Null(Find("Guitar"));
     }
 

@@ -58,7 +58,13 @@ namespace UnityEngine
             return c;
         }
 
-        public T GetComponent<T>() => components.Where(c => !c.destroyed).OfType<T>().FirstOrDefault();
+        // As in the engine, only a component type or an interface can be asked for.
+        public T GetComponent<T>()
+        {
+            if (!typeof(Component).IsAssignableFrom(typeof(T)) && !typeof(T).IsInterface)
+                throw new ArgumentException(typeof(T).Name + " is not a component type");
+            return components.Where(c => !c.destroyed).OfType<T>().FirstOrDefault();
+        }
 
         public static GameObject Find(string name) => Engine.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
     }

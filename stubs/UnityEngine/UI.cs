@@ -13,6 +13,11 @@ namespace UnityEngine.UI
         public Color color;
     }
 
+    public class Image : EventSystems.UIBehaviour
+    {
+        public Sprite sprite;
+    }
+
     public class Button : EventSystems.UIBehaviour
     {
         public ButtonClickedEvent onClick = new ButtonClickedEvent();
