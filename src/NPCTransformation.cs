@@ -8,14 +8,14 @@ public class NPCTransformation : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Rotates by 180 on every frame, so the facing flips each frame.
+        // Sets the facing toward gm, turned by 180 while gm is on its left.
         if( gameObject.transform.position.x < gm.transform.position.x )
         {
-                gameObject.transform.Rotate(0, 180, 0);
+                gameObject.transform.eulerAngles = new Vector3(0, 0, 0);
         }
         else
         {
-                gameObject.transform.Rotate(0, -180, 0);
+                gameObject.transform.eulerAngles = new Vector3(0, 180, 0);
         }
     }
 }

@@ -187,11 +187,14 @@ public class GameTests
     {
         Fresh("Kitchen");
         var cook = Find("Cook").transform;
+        var npc = new GameObject("Npc");
+        npc.AddComponent<NPCTransformation>().gm = Find("Player");
+        npc.transform.position = cook.position;
         Play("", "");
-        Assert.Equal(180f, cook.eulerAngles.y);
+        Assert.Equal((180f, 180f), (cook.eulerAngles.y, npc.transform.eulerAngles.y));
         Find("Player").transform.position = new Vector3(2.5f, 0, 0);
         Play("", "");
-        Assert.Equal(0f, cook.eulerAngles.y);
+        Assert.Equal((0f, 0f), (cook.eulerAngles.y, npc.transform.eulerAngles.y));
     }
 
     [Fact]
