@@ -7,6 +7,7 @@ public class Cook : MonoBehaviour
     public Text txt;
     public GameObject player;
     private int count = 0;
+    private int guitarCount = 0;
     public void Update()
     {
         // Clicks do nothing once an item is chosen, so only one item can be taken per run.
@@ -16,16 +17,14 @@ public class Cook : MonoBehaviour
             // guitar, left to the bottle.
             if (Input.mousePosition.x > 700)
             {
-                // Count is shared by both talks, so starting one and switching sides goes on at
-                // the other talk's step.
-                if(count == 0)
+                if(guitarCount == 0)
                 {
                     PlayerMovement.canMove = false;
                     txt.text = "Bursche: Oh dürft ich dies schöne Werkzeug haben um " +
                         "darauf zu spielen? Sodass alle Leut von hier bis nach Weimar meine " +
                         "schöne Melodie hören solle. Und möge die Engel fein mitsinge, es geht um " +
                         "ein schön Weib wenn sie verstehe. ";
-                }else if(count == 1)
+                }else if(guitarCount == 1)
                 {
                     txt.text = "Koch: Oh möge sie nur gescheit Finger habe, das Ding ist schon uralt,"+
                         " hier vermisst’s kener. Ich vermocht es nie dies Kunst zu lerne, ich kann " +
@@ -39,7 +38,7 @@ public class Cook : MonoBehaviour
                     PlayerMovement.canMove = true;
                     txt.text = "Gehe zurück zur Dame";
                 }
-                count++;
+                guitarCount++;
 
             }
             else
