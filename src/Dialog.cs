@@ -31,7 +31,7 @@ public class Dialog : MonoBehaviour
         diagObj.transform.position = new Vector3(x, y, -1);
         // The result only replaces the local parameter; the field this.diagObj still holds the
         // bubble object.
-        diagObj = CreateText(diagObj.transform, x, y, msg, textSize, Color.white);
+        diagObj = CreateText(diagObj.transform, 0, 0, msg, textSize, Color.white);
     }
 
     private GameObject CreateText(Transform canvas_transform, float x, float y, string text_to_print, int font_size, Color text_color)
