@@ -7,10 +7,6 @@ using UnityEngine.SceneManagement;
  */
 public class Dame : MonoBehaviour
 {
-    /// <summary>
-    /// Plays the lady's ending: in the outro room she reacts to the item, otherwise a click starts
-    /// the player's final animation.
-    /// </summary>
     public GameObject player;
     public GameObject txt;
     // Start is called before the first frame update
@@ -22,6 +18,10 @@ public class Dame : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Plays the lady's ending: in the outro room she reacts to the item, otherwise a click starts
+    /// the player's final animation.
+    /// </summary>
     // Update is called once per frame
     void Update()
     {
